@@ -78,9 +78,9 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
         //变量指定列表的所有方法，依次执行。
         if (EventDic.ContainsKey(StrFunctionKey))
         {
-            List<Delegate> tListenerHoldingDelegate = EventDic[StrFunctionKey];
-            // Count is captured once, so a listener that removes itself or another during dispatch
-            // can shift or shorten the list and cause a skip or an out-of-range index.
+            // A copy: a listener that removes itself or another during dispatch leaves this Run's
+            // listeners as they were.
+            List<Delegate> tListenerHoldingDelegate = new List<Delegate>(EventDic[StrFunctionKey]);
             for (int i = tListenerHoldingDelegate.Count, index = 0; index < i; index++)
             {
                 Delegate tDelegate = tListenerHoldingDelegate[index];

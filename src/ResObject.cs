@@ -1,6 +1,61 @@
 using System;
 using UnityEngine;
 
+/// <summary>
+/// Base of the Resources wrappers: holds the path and the instance flag, and hands Init and
+/// Destroy on to the subclass hooks.
+/// </summary>
+public class ResObject
+{
+    protected string mPath;
+
+    protected bool mCreateDefaultInstance;
+
+    /// <summary>
+    /// 资源路径
+    /// </summary>
+    public string pPath
+    {
+        get
+        {
+            return mPath;
+        }
+        set
+        {
+            mPath = value;
+        }
+    }
+
+    /// <summary>
+    /// Stores the flag and returns whether the subclass loaded its asset.
+    /// </summary>
+    public bool Init(bool createDefaultInstance)
+    {
+        mCreateDefaultInstance = createDefaultInstance;
+        return OnInit();
+    }
+
+    /// <summary>
+    /// 释放
+    /// </summary>
+    public void Destroy()
+    {
+        OnDestroy();
+    }
+
+    /// <summary>
+    /// Nothing is loaded here, so a subclass that loads nothing fails.
+    /// </summary>
+    protected virtual bool OnInit()
+    {
+        return false;
+    }
+
+    protected virtual void OnDestroy()
+    {
+    }
+}
+
 public class ResGameObject : ResObject
 {
     private GameObject mPrefab;
