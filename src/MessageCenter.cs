@@ -44,9 +44,8 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
         if (CheckAddingListener(StrFunctionKey, FunctionPointer))
         {
             //添加方法
-            List<Delegate> tListenerHoldingDelegate = EventDic[StrFunctionKey];
             // The key is guaranteed to exist because CheckAddingListener created it if missing.
-            tListenerHoldingDelegate.Add((Delegate)FunctionPointer);
+            EventDic[StrFunctionKey].Add(FunctionPointer);
         }
     }
 
@@ -60,9 +59,9 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
         List<Delegate> tListenerHoldingDelegate = EventDic[StrFunctionKey];
         for (int i = tListenerHoldingDelegate.Count,index = 0; index < i; index++)
         {
-            if (tListenerHoldingDelegate[index] == (Delegate)FunctionPointer)
+            if (tListenerHoldingDelegate[index] == FunctionPointer)
             {
-                tListenerHoldingDelegate.Remove((Delegate)FunctionPointer);
+                tListenerHoldingDelegate.Remove(FunctionPointer);
                 // An emptied key is dropped so a later add starts a fresh list.
                 if (tListenerHoldingDelegate.Count <= 0)
                     EventDic.Remove(StrFunctionKey);
@@ -83,10 +82,9 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
             List<Delegate> tListenerHoldingDelegate = new List<Delegate>(EventDic[StrFunctionKey]);
             for (int i = tListenerHoldingDelegate.Count, index = 0; index < i; index++)
             {
-                Delegate tDelegate = tListenerHoldingDelegate[index];
                 // The cast throws if the delegate was registered with a different T than Run is
                 // called with, e.g. added as object but run with int.
-                CyMessageDelegate<T> tCyMessageDelegate = (CyMessageDelegate<T>)tDelegate;
+                CyMessageDelegate<T> tCyMessageDelegate = (CyMessageDelegate<T>)tListenerHoldingDelegate[index];
                 if (null != tCyMessageDelegate)
                 {
                     tCyMessageDelegate(Parameter);
