@@ -13,9 +13,9 @@ using System.Collections.Generic;
         /// </summary>  
         /// <typeparam name="T">类型</typeparam>  
         /// <param name="list">集合</param>  
-        /// <param name="listSpriter">分隔符（默认为,）</param>  
+        /// <param name="listSeparator">分隔符（默认为,）</param>  
         /// <returns></returns>  
-        public static string PackList<T>(this List<T> list, char listSpriter = ',')
+        public static string PackList<T>(this List<T> list, char listSeparator = ',')
         {
         	// An empty list gives an empty string; a null list throws.
         	if (list.Count != 0)
@@ -23,7 +23,7 @@ using System.Collections.Generic;
                 StringBuilder sb = new StringBuilder();
                 foreach (var v in list)
                 {
-                    sb.AppendFormat("{0}{1}", v, listSpriter);
+                    sb.AppendFormat("{0}{1}", v, listSeparator);
                 }
                 
                 // Drops the trailing separator, e.g. [1,2] gives "1,2," then "1,2".
@@ -37,10 +37,10 @@ using System.Collections.Generic;
         /// <typeparam name="T">键类型</typeparam>  
         /// <typeparam name="U">值类型</typeparam>  
         /// <param name="map">集合</param>  
-        /// <param name="keyValueSpriter">键值分隔符（默认为,）</param>  
-        /// <param name="mapSpriter">分隔符（默认为|）</param>  
+        /// <param name="keyValueSeparator">键值分隔符（默认为,）</param>  
+        /// <param name="mapSeparator">分隔符（默认为|）</param>  
         /// <returns></returns>  
-        public static string PackMap<T, U>(this IEnumerable<KeyValuePair<T, U>> map, char keyValueSpriter = ',', char mapSpriter = '|')
+        public static string PackMap<T, U>(this IEnumerable<KeyValuePair<T, U>> map, char keyValueSeparator = ',', char mapSeparator = '|')
         {
         	// Uses the Count extension below; a non-collection sequence is walked once here and
         	// again in the foreach.
@@ -51,7 +51,7 @@ using System.Collections.Generic;
                 {
                     // Pairs are joined as key, separator, value, e.g. {a:1,b:2} gives "a,1|b,2"
                     // after the final trim.
-                    sb.AppendFormat("{0}{1}{2}{3}", v.Key, keyValueSpriter, v.Value, mapSpriter);
+                    sb.AppendFormat("{0}{1}{2}{3}", v.Key, keyValueSeparator, v.Value, mapSeparator);
                 }
                 return sb.ToString().Remove(sb.Length-1, 1);
             }
