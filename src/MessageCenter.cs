@@ -59,7 +59,8 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
         List<Delegate> tListenerHoldingDelegate = EventDic[StrFunctionKey];
         for (int i = tListenerHoldingDelegate.Count,index = 0; index < i; index++)
         {
-            if (tListenerHoldingDelegate[index] == FunctionPointer)
+            // The cast makes == compare by target and method, not by reference.
+            if (tListenerHoldingDelegate[index] == (Delegate)FunctionPointer)
             {
                 tListenerHoldingDelegate.Remove(FunctionPointer);
                 // An emptied key is dropped so a later add starts a fresh list.

@@ -50,11 +50,12 @@ public class BindingTests
     public void WatcherGetsItsOwnTypeUntilUnWatch()
     {
         List<object> tSeen = new List<object>();
-        CyMessageDelegate<object> tWatcher = v => tSeen.Add(v);
-        BindingWatcher.Instance.Watch(BindingDataBase.ClassType.GameData, tWatcher);
+        // A method group makes a new but equal delegate on each call, as a game's watcher does.
+        void Watcher(object v) { tSeen.Add(v); }
+        BindingWatcher.Instance.Watch(BindingDataBase.ClassType.GameData, Watcher);
         new BindingDataBase().UpdateProperty(BindingDataBase.ClassType.GameData, 7);
         new BindingDataBase().UpdateProperty(BindingDataBase.ClassType.KillTotalData, 9);
-        BindingWatcher.Instance.UnWatch(BindingDataBase.ClassType.GameData, tWatcher);
+        BindingWatcher.Instance.UnWatch(BindingDataBase.ClassType.GameData, Watcher);
         new BindingDataBase().UpdateProperty(BindingDataBase.ClassType.GameData, 8);
         Assert.Equal(new object[] { 7 }, tSeen);
     }
